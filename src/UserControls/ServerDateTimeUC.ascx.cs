@@ -1,0 +1,6 @@
+/// <summary>
+/// Shows the server's date and time.
+/// </summary>
+public class UserControls_ServerDateTimeUC : System.Web.UI.UserControl
+{
+}
