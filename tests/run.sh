@@ -3,12 +3,20 @@
 cd "$(dirname "$0")/.."
 ROOT=$PWD URL=http://127.0.0.1:8080/src/ TMP=$(mktemp -d) DESKTOP="Mozilla/5.0 (X11; Linux x86_64)" pass=0 fail=0
 PHONE="Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148"
+rm -f App_Data/ErrorLog.txt
 fastcgi-mono-server4 /applications=/:$ROOT /socket=tcp:127.0.0.1:9000 > $TMP/fastcgi.log 2>&1 & FASTCGI=$!
 nginx -p $ROOT/ -c nginx.conf 2> $TMP/nginx.log & NGINX=$!
 trap 'kill $FASTCGI $NGINX; mv -f $TMP/ca1.htm $TMP/ca4.htm src/Files/ 2> /dev/null' EXIT
 
 page() { html=$(curl -s -b $TMP/$1 -c $TMP/$1 -A "$UA" "${@:3}" $URL$2); }
 field() { sed -n "s/.*id=\"$1\" value=\"\([^\"]*\)\".*/\1/p" <<< "$html"; }
+# Posts the named controls of the master with the hidden fields of the last response.
+post() {
+    local a=(--data-urlencode "__VIEWSTATE=$(field __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION)")
+    for f in "${@:2}"; do a+=(--data-urlencode "ctl00\$$f"); done
+    page $1 Login.aspx "${a[@]}"
+}
+login() { page $1 Login.aspx; post $1 "LoginUC1\$txtClientId=$2" "LoginUC1\$txtPassword=$3" btnLogon=Login "${@:4}"; }
 # Checks the last response for each pattern; one that starts with ! must be missing.
 check() {
     local p ok=1
@@ -42,6 +50,36 @@ UA=$PHONE
 page m1 Login.aspx
 check "mobile: no panels, buttons and guide shown, no keyboard option" '<div id="ctl00_CustArea1"></div>' \
     'divLoginButtons" style="display:block;"' 'divUserGuide" style="display:block;"' '!divVKOption'
+login m1 MEERA02 meera@123
+check "mobile sign-in goes to NetNetM.aspx" 'Mobile trading' 'User: MEERA02'
+
+UA=$DESKTOP
+login d2 NEWUSER new@123
+check "a flagged user goes to ChangePassword.aspx" 'Change password' 'Your password has expired'
+html=$(cat App_Data/ErrorLog.txt)
+check "the transfer is logged" 'Login.aspx btnLogon_Click'
+login d2 ANIL01 wrong
+check "a wrong password shows its message" 'lblLogonMsg">Invalid user id or password.</span>'
+login d2 ANIL01 ""
+check "an empty password shows the validator's message" 'Please enter the password.' '!OpenWindow'
+
+login d3 RAVI03 ravi@123 'LoginUC1$chkRememberId=on'
+check "desktop sign-in opens the gateway window" 'src="JS/Function.js"' "OpenWindow('PaymentGateway/SendData.aspx','hMainRAVI03')"
+page d3 PaymentGateway/SendData.aspx
+check "SendData.aspx shows the signed-in user" 'User: RAVI03'
+page d3 Login.aspx
+check "a remembered id is filled in and ticked" 'value="RAVI03"' 'chkRememberId" type="checkbox" name="ctl00$LoginUC1$chkRememberId" checked'
+login d3 ANIL01 anil@123
+html=$(cat $TMP/d3)
+check "an unticked sign-in removes the cookie" '!RememberId'
+
+login d4 ANIL01 anil@123
+check "a second sign-in shows the force-login panel" 'divLogin" style="display:none;"' 'already logged in elsewhere' '!divForceLogin" style="display:none'
+post d4 btnNo=No
+check "No shows the login form again" 'divLogin">' 'divForceLogin" style="display:none'
+login d4 ANIL01 anil@123
+post d4 btnYes=Yes
+check "Yes signs in with force" "OpenWindow('PaymentGateway/SendData.aspx','hMainANIL01')"
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
