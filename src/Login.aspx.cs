@@ -190,7 +190,7 @@ public class PGLoginMaster : BaseMaster
                 //When  user need to change  the  password  with  compulsory.
                 if (strRetCode.Equals(((int)LoginEnum.PASSWORD_NEED_TO_CHANGE).ToString()))
                 {
-                    Server.Transfer("ChangePassword.aspx?Message=" + strRetMsg, true);
+                    Server.Transfer("ChangePassword.aspx?Message=" + Server.UrlEncode(strRetMsg), true);
                 }
                 else if (strRetCode.Equals(((int)LoginEnum.ALREADY_LOGGEDIN).ToString()))
                 {
@@ -242,8 +242,9 @@ public class PGLoginMaster : BaseMaster
                 strData = (string)HttpContext.Current.Cache[strCacheName];
             }
         }
-        catch
+        catch (Exception ex)
         {
+            ErrorLog.WriteLog("Login.aspx", "LoadLoginDivs", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
         finally
         {
