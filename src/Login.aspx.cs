@@ -45,14 +45,14 @@ public class PGLoginMaster : BaseMaster
     }
     protected ASP.global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)(Context.ApplicationInstance); }
+        get { return (ASP.global_asax)Context.ApplicationInstance; }
     }
 
     private string strExchangePlaza = ConfigManager.XPLAZA_ACTIVE_STATUS;
     protected string strVirtualKeyboard = ConfigManager.VK_ACTIVE_STATUS;
     private string strForgotPwdUrl = ConfigManager.FORGOT_PWD_URL;
     private string strLoginFailureUrl = "LoginFailure.aspx";
-    protected string strForceLogoutMsg = FT.GenericBL.MsgManager.GetMsgCodeValue("FL1");
+    protected string strForceLogoutMsg = MsgManager.GetMsgCodeValue("FL1");
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -140,7 +140,7 @@ public class PGLoginMaster : BaseMaster
             if (!string.IsNullOrEmpty(Request.QueryString["Message"]))
             {
                 // The query text is HTML-encoded so it shows as plain text in the label.
-                lblLogonMsg.Text = HttpUtility.HtmlEncode(Request.QueryString["Message"].ToString());
+                lblLogonMsg.Text = HttpUtility.HtmlEncode(Request.QueryString["Message"]);
             }
             else
             {
@@ -225,10 +225,9 @@ public class PGLoginMaster : BaseMaster
             {
                 // A missing file is not cached, so it is checked again on each call until it
                 // appears.
-                if (File.Exists(System.Web.HttpContext.Current.Server.MapPath(strFilePath)))
+                if (File.Exists(HttpContext.Current.Server.MapPath(strFilePath)))
                 {
-                    string strPath = HttpContext.Current.Server.MapPath(strFilePath);
-                    objStreamReader = new StreamReader(strPath);
+                    objStreamReader = new StreamReader(HttpContext.Current.Server.MapPath(strFilePath));
                     strData = objStreamReader.ReadToEnd();
                     // The expiry is absolute, 20 minutes after load. Edits to the file show only
                     // after that, for example a file loaded at 10:00 is re-read after 10:20.
