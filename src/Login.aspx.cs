@@ -225,9 +225,10 @@ public class PGLoginMaster : BaseMaster
             {
                 // A missing file is not cached, so it is checked again on each call until it
                 // appears.
-                if (File.Exists(HttpContext.Current.Server.MapPath(strFilePath)))
+                string strPath = HttpContext.Current.Server.MapPath(strFilePath);
+                if (File.Exists(strPath))
                 {
-                    objStreamReader = new StreamReader(HttpContext.Current.Server.MapPath(strFilePath));
+                    objStreamReader = new StreamReader(strPath);
                     strData = objStreamReader.ReadToEnd();
                     // The expiry is absolute, 20 minutes after load. Edits to the file show only
                     // after that, for example a file loaded at 10:00 is re-read after 10:20.
